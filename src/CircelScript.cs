@@ -1,0 +1,80 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class circelScript : MonoBehaviour
+{
+
+    Rigidbody2D rigidbody2d;
+    bool makeFaster = true;
+    Collider2D collider2d;
+    public GameFunctions gameFunctions;
+    public MenuSwitch menuSwitch;
+    public GameObject circelParticle;
+    public Vector2 touchPos;
+    void Start()
+    {
+        rigidbody2d = GetComponent<Rigidbody2D>();
+        collider2d = GetComponent<Collider2D>();
+    }
+
+    void Update()
+    {
+        // Velocity is rewritten each frame from the shared speed, so a speed change reaches every
+        // falling item at once.
+        rigidbody2d.velocity = -transform.up * gameFunctions.speed;
+
+        if (menuSwitch.optionsAreOpen == false || menuSwitch.gameOverIsOpen == false)
+        {
+            // The flag keeps one pending Faster per item. With several items alive, their
+            // increments add up.
+            if (makeFaster == true)
+            {
+                StartCoroutine(Faster());
+            }
+
+            Vector2 bodyPos = new Vector2(this.gameObject.transform.position.x, this.gameObject.transform.position.y);
+
+            if (Input.touchCount > 0)
+            {
+
+                if (Input.GetTouch(0).phase == TouchPhase.Began)
+                {
+                    Vector3 wp = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+                   touchPos = new Vector2(wp.x, wp.y);
+
+                    // OverlapPoint returns a single collider, so the tap counts only when this
+                    // collider is the one found.
+                    if (collider2d == Physics2D.OverlapPoint(touchPos))
+                    {
+                        gameFunctions.OnClickCircel();
+                        Destroy(this.gameObject);
+                    }
+                }
+            }
+        }
+
+    }
+
+    IEnumerator Faster()
+    {
+        makeFaster = false;
+        yield return new WaitForSeconds(gameFunctions.nextTimeToSpeed);
+        // The cap is checked before adding, so speed can end up to one step above maxSpeed.
+        if (gameFunctions.speed <= gameFunctions.maxSpeed)
+        {
+            gameFunctions.speed = gameFunctions.speed + gameFunctions.nextSpeedToAdd;
+        }
+        makeFaster = true;
+    }
+
+    private void OnTriggerEnter2D(Collider2D collision)
+    {
+        // Needs the floor tagged "Floor" and one of the two colliders set as a trigger.
+        if (collision.transform.tag == "Floor")
+        {
+            gameFunctions.OnColCircel();
+            Destroy(this.gameObject);
+        }
+    }
+}

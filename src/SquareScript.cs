@@ -1,0 +1,83 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// A falling square. Its speed comes from the shared GameFunctions.speed, and it is destroyed
+/// either by a touch or by reaching the floor.
+/// </summary>
+public class SquareScript : MonoBehaviour
+{
+    Collider2D collider2d;
+    Rigidbody2D rigidbody2d;
+    public GameFunctions gameFunctions;
+    public MenuSwitch menuSwitch;
+    public GameObject squareParticle;
+    bool makeFaster = true;
+    public Vector2 touchPos;
+
+    void Start()
+    {
+        rigidbody2d = GetComponent<Rigidbody2D>();
+        collider2d = GetComponent<Collider2D>();
+
+    }
+
+    void Update()
+    {
+        // Velocity is reassigned every frame, so speed changes made by any square take effect on
+        // all squares at once.
+        rigidbody2d.velocity = -transform.up * gameFunctions.speed;
+
+        // This condition is false only when both menus are open at the same time.
+        if (!menuSwitch.optionsAreOpen || !menuSwitch.gameOverIsOpen)
+        {
+            if (makeFaster)
+            {
+                // Every live square runs its own timer, so with n squares on screen the shared
+                // speed can rise up to n times per interval.
+                StartCoroutine(Faster());
+            }
+            Vector2 objectPos = new Vector2(gameObject.transform.position.x, gameObject.transform.position.y);
+            if (Input.touchCount > 0)
+            {
+                if (Input.GetTouch(0).phase == TouchPhase.Began)
+                {
+                    Vector3 touchPos1 = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+                    touchPos = new Vector2(touchPos1.x, touchPos1.y);
+                    // Only the topmost collider at the touch point is compared. If another
+                    // collider overlaps that point, the square is not hit.
+                    if (collider2d == Physics2D.OverlapPoint(touchPos))
+                    {
+                        gameFunctions.OnClickSquare();
+                        Destroy(gameObject);
+                    }
+                }
+            }
+        }
+
+    }
+    IEnumerator Faster()
+    {
+        makeFaster = false;
+        yield return new WaitForSeconds(gameFunctions.nextTimeToSpeed);
+        // The check runs before the add, so speed can pass maxSpeed by up to one step. For
+        // example, with max 10, speed 10 and step 1, the result is 11.
+        if (gameFunctions.speed <= gameFunctions.maxSpeed)
+        {
+            gameFunctions.speed += gameFunctions.nextSpeedToAdd;
+        }
+
+        makeFaster = true;
+    }
+
+    private void OnTriggerEnter2D(Collider2D collision)
+    {
+        if (collision.transform.tag == "Floor")
+        {
+            gameFunctions.OnColSquare();
+            Destroy(gameObject);
+        }
+    }
+}
