@@ -174,6 +174,7 @@ public static class Level
         customMode.gameFunctions = gameFunctions;
         customMode.healthItem = gameFunctions.healthPoint;
         customMode.plusTenItem = gameFunctions.plusTen;
+        customMode.makeSlowerItem = gameFunctions.makeSlower;
 
         optionsMenu = menuSwitch.optionsMenu.AddComponent<OptionsMenu>();
         audioButtons = menuSwitch.optionsMenu.AddComponent<AudioButtons>();

@@ -24,7 +24,7 @@ public class circelScript : MonoBehaviour
         // falling item at once.
         rigidbody2d.velocity = -transform.up * gameFunctions.speed;
 
-        if (menuSwitch.optionsAreOpen == false || menuSwitch.gameOverIsOpen == false)
+        if (menuSwitch.optionsAreOpen == false && menuSwitch.gameOverIsOpen == false)
         {
             // The flag keeps one pending Faster per item. With several items alive, their
             // increments add up.

@@ -8,6 +8,7 @@ public class CustomMode : MonoBehaviour
     public GameObject inGame;
     public GameObject healthItem;
     public GameObject plusTenItem;
+    public GameObject makeSlowerItem;
     public Slider CustomHealthSlider;
     public Slider CustomSpeedSlider;
     public Slider CustomMaxSpeedSlider;
@@ -63,6 +64,16 @@ public class CustomMode : MonoBehaviour
         if (CustomPlusTenToggle.isOn == false)
         {
             plusTenItem.SetActive(false);
+        }
+
+        if (CustomSlowerToggle.isOn == true)
+        {
+            makeSlowerItem.SetActive(true);
+        }
+
+        if (CustomSlowerToggle.isOn == false)
+        {
+            makeSlowerItem.SetActive(false);
         }
 
     }

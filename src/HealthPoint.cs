@@ -24,7 +24,7 @@ public class HealthPoint : MonoBehaviour
         // Set every frame from the shared speed, so slow-down stops apply to hearts too.
         rigidbody2d.velocity = -transform.up * gameFunctions.speed;
 
-        if (menuSwitch.optionsAreOpen == false || menuSwitch.gameOverIsOpen == false)
+        if (menuSwitch.optionsAreOpen == false && menuSwitch.gameOverIsOpen == false)
         {
             if (Input.touchCount > 0)
             {

@@ -372,9 +372,7 @@ public class Skins : MonoBehaviour
             checkmarkChicken.SetActive(false);
             PlayerPrefs.SetInt("ChickenSkin", 0);
             StartCoroutine(ChickenIE());
-            // This log text names a different score and difficulty from the check above it. Go by
-            // the condition, not the message.
-            Debug.Log("You dont have 75 Points on medium!");
+            Debug.Log("You dont have 25 Points on hard!");
         }
     }
     public void MouseSkinButton()
@@ -414,7 +412,7 @@ public class Skins : MonoBehaviour
             checkmarkMouse.SetActive(false);
             PlayerPrefs.SetInt("MouseSkin", 0);
             StartCoroutine(MouseIE());
-            Debug.Log("You dont have 140 Points on Easy!");
+            Debug.Log("You dont have 115 Points on easy!");
 
         }
     }
@@ -455,7 +453,7 @@ public class Skins : MonoBehaviour
             checkmarkController.SetActive(false);
             StartCoroutine(ControllerIE());
             PlayerPrefs.SetInt("ControllerSkin", 0);
-            Debug.Log("You dont have 105 Points on Medium!");
+            Debug.Log("You dont have 95 Points on medium!");
         }
     }
     public void KeyboardSkinButton()
@@ -491,9 +489,11 @@ public class Skins : MonoBehaviour
         else if (PlayerPrefs.GetInt("HighscoreHard") < 55)
         {
             keyboardSkin = false;
+            checkmarkOFFKeyboard.SetActive(false);
+            checkmarkKeyboard.SetActive(false);
             PlayerPrefs.SetInt("KeyboardSkin", 0);
             StartCoroutine(KeyboardIE());
-            Debug.Log("You dont have 75 Points on Hard!");
+            Debug.Log("You dont have 55 Points on hard!");
         }
     }
     public void SmartphoneSkinButton()
@@ -533,7 +533,7 @@ public class Skins : MonoBehaviour
             checkmarkSmartphone.SetActive(false);
             PlayerPrefs.SetInt("SmartphoneSkin", 0);
             StartCoroutine(SmartphoneIE());
-            Debug.Log("You dont have 140 Points on Easy!");
+            Debug.Log("You dont have 125 Points on easy!");
         }
     }
     public void WatchSkinButton()
@@ -575,7 +575,7 @@ public class Skins : MonoBehaviour
             checkmarkWatch.SetActive(false);
             PlayerPrefs.SetInt("WatchSkin", 0);
             StartCoroutine(WatchIE());
-            Debug.Log("You dont have 140 Points on Easy!");
+            Debug.Log("You dont have 105 Points on medium!");
         }
     }
     public void PencilSkinButton()
@@ -617,7 +617,7 @@ public class Skins : MonoBehaviour
             checkmarkOFFPencil.SetActive(false);
             PlayerPrefs.SetInt("PencilSkin", 0);
             StartCoroutine(PencilIE());
-            Debug.Log("You dont have 140 Points on Easy!");
+            Debug.Log("You dont have 65 Points on hard!");
         }
     }
     /// <summary>

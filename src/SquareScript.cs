@@ -30,8 +30,8 @@ public class SquareScript : MonoBehaviour
         // all squares at once.
         rigidbody2d.velocity = -transform.up * gameFunctions.speed;
 
-        // This condition is false only when both menus are open at the same time.
-        if (!menuSwitch.optionsAreOpen || !menuSwitch.gameOverIsOpen)
+        // Taps count only while neither options nor game over is open.
+        if (!menuSwitch.optionsAreOpen && !menuSwitch.gameOverIsOpen)
         {
             if (makeFaster)
             {

@@ -24,7 +24,7 @@ public class TriangleScript : MonoBehaviour
         // triangles already falling.
         rigidbody2d.velocity = -transform.up * gameFunctions.speed;
         // starts the cutine to make the triangles faster after a amount of time
-        if (menuSwitch.optionsAreOpen == false || menuSwitch.gameOverIsOpen == false)
+        if (menuSwitch.optionsAreOpen == false && menuSwitch.gameOverIsOpen == false)
         {
             if (makeFaster) 
             { 

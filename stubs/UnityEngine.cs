@@ -47,9 +47,9 @@ namespace UnityEngine
             ((GameObject)obj).destroyed = true;
         }
 
-        public static T[] FindObjectsOfType<T>() where T : Component
+        public static T[] FindObjectsOfType<T>(bool includeInactive = false) where T : Component
         {
-            return Host.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToArray();
+            return Host.objects.Where(o => includeInactive || o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToArray();
         }
     }
 
