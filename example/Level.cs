@@ -181,6 +181,7 @@ public static class Level
         skins = Make("Skins", mainMenu).AddComponent<Skins>();
         bestList = Make("BestList", mainMenu).AddComponent<BestList>();
         developerPassword = Make("Developer", mainMenu).AddComponent<DeveloperPassword>();
+        developerPassword.button = Make("DeveloperButton", developerPassword.gameObject, false);
         ads = Make("Ads", developerPassword.gameObject).AddComponent<ADS>();
         developerPassword.ads = ads.gameObject;
 
