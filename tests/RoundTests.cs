@@ -181,6 +181,11 @@ public class RoundTests
         Assert.True(round.gameAnim.GetBool("addScore"));
         Host.Frame(1 / 60f);
         Assert.False(round.gameAnim.GetBool("addScore"));
+
+        PlusTenPoints fallen = Drop(round.plusTen, -4).GetComponent<PlusTenPoints>();
+        Host.Frame(1 / 60f);
+        Assert.DoesNotContain(fallen, Object.FindObjectsOfType<PlusTenPoints>());
+        Assert.Equal(10, round.score);
     }
 
     [Fact]
@@ -200,6 +205,11 @@ public class RoundTests
         Host.Run(0.9f);
         Assert.Equal(0, round.speed);
         Host.Run(0.2f);
+        Assert.Equal(5.25f, round.speed);
+
+        MakeSlower fallen = Drop(round.makeSlower, -4).GetComponent<MakeSlower>();
+        Host.Frame(1 / 60f);
+        Assert.DoesNotContain(fallen, Object.FindObjectsOfType<MakeSlower>());
         Assert.Equal(5.25f, round.speed);
     }
 
