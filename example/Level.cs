@@ -135,7 +135,6 @@ public static class Level
         round.difficulty = difficulty;
         round.customMode = customMode;
         round.tutorial = tutorial;
-        round.gameOverPanel = menuSwitch.gameOver;
         return round;
     }
 
@@ -157,8 +156,6 @@ public static class Level
         customMode = Make("CustomMode", gameMenu, false).AddComponent<CustomMode>();
         GameObject inGame = Make("InGame", null, false);
         menuSwitch.inGame = countdown.InGame = customMode.inGame = difficulty.inGame = inGame;
-        countdown.difficulty = difficulty;
-        menuSwitch.difficulty = difficulty;
 
         GameObject tutorialObject = menuSwitch.tutorial = Make("Tutorial", null, false);
         tutorial = tutorialObject.AddComponent<Tutorial>();
