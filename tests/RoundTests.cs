@@ -102,11 +102,7 @@ public class RoundTests
     public void SpeedRisesEveryIntervalWhileAtOrBelowTheCap()
     {
         // No difficulty chosen: the round runs but spawns nothing, so one shape is alone.
-        Play.Menu();
-        Level.menuSwitch.SwitchToInGame();
-        Level.countdown.StartCountdown();
-        Host.Run(1.6f);
-        GameFunctions round = Level.gameFunctions;
+        GameFunctions round = Play.Round(() => { });
         round.speed = 1;
         round.nextTimeToSpeed = 0.5f;
         Drop(round.circel, 20);
@@ -263,25 +259,21 @@ public class RoundTests
     [Fact]
     public void CustomModeSlidersAndTogglesSetTheRound()
     {
-        Play.Menu();
-        Level.menuSwitch.SwitchToInGame();
-        Host.Run(1);
-        CustomMode custom = Level.customMode;
-        custom.gameObject.SetActive(true);
-        custom.CustomHealthSlider.value = 100;
-        custom.CustomSpeedSlider.value = 4;
-        custom.CustomMaxSpeedSlider.value = 2;
-        custom.CustomSlowerToggle.isOn = false;
-        Host.Frame(1 / 60f);
-        Assert.Equal(4, custom.CustomMaxSpeedSlider.value);
-        Host.Frame(1 / 60f);
-        Assert.Equal(("100", "4", "4"), (custom.healthSliderText.text, custom.speedSliderText.text, custom.maxSpeedSliderText.text));
-
-        custom.StartGame();
-        custom.gameObject.SetActive(false);
-        Level.countdown.StartCountdown();
-        Host.Run(1.6f);
-        GameFunctions round = Level.gameFunctions;
+        GameFunctions round = Play.Round(() =>
+        {
+            CustomMode custom = Level.customMode;
+            custom.gameObject.SetActive(true);
+            custom.CustomHealthSlider.value = 100;
+            custom.CustomSpeedSlider.value = 4;
+            custom.CustomMaxSpeedSlider.value = 2;
+            custom.CustomSlowerToggle.isOn = false;
+            Host.Frame(1 / 60f);
+            Assert.Equal(4, custom.CustomMaxSpeedSlider.value);
+            Host.Frame(1 / 60f);
+            Assert.Equal(("100", "4", "4"), (custom.healthSliderText.text, custom.speedSliderText.text, custom.maxSpeedSliderText.text));
+            custom.StartGame();
+            custom.gameObject.SetActive(false);
+        });
         Assert.Equal((100f, 4f, 4f), (round.currentHealth, round.speed, round.maxSpeed));
         Play.Shape(round, true);
         round.score = 30;
