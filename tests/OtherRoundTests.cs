@@ -5,14 +5,6 @@ using Xunit;
 
 public class OtherRoundTests
 {
-    static PizzaGameFunctions Food()
-    {
-        Host.Reset();
-        Level.Load("Food");
-        Host.Frame(1 / 60f);
-        return Level.food;
-    }
-
     static Component[] Items()
     {
         return UnityEngine.Object.FindObjectsOfType<PizzaScript>().Concat<Component>(UnityEngine.Object.FindObjectsOfType<BurgerScript>()).Concat(UnityEngine.Object.FindObjectsOfType<ChickenScript>()).ToArray();
@@ -20,22 +12,14 @@ public class OtherRoundTests
 
     static Component Item(PizzaGameFunctions food, bool target)
     {
-        for (int frame = 0; frame < 600; frame++)
-        {
-            Component item = Items().FirstOrDefault(i => (i.gameObject.name == food.target.name) == target && i.transform.position.y < 9);
-            if (item != null)
-            {
-                return item;
-            }
-            Host.Frame(1 / 60f);
-        }
-        throw new InvalidOperationException("no item falls");
+        return Play.Until(() => Items().FirstOrDefault(i => (i.gameObject.name == food.target.name) == target && i.transform.position.y < 9));
     }
 
     [Fact]
     public void AFoodRoundScoresRightTapsAndEndsAtLifeZero()
     {
-        PizzaGameFunctions food = Food();
+        Play.Menu("Food");
+        PizzaGameFunctions food = Level.food;
         Assert.Equal(1, new[] { food.pizzaIsTarget, food.burgerIsTarget, food.chickenIsTarget }.Count(t => t));
         GameObject image = food.pizzaIsTarget ? food.pizzaTargetImage : food.burgerIsTarget ? food.burgerTargetImage : food.chickenTargetImage;
         Assert.True(image.activeSelf);
@@ -66,7 +50,8 @@ public class OtherRoundTests
     [Fact]
     public void EachLiveFoodItemAddsSpeedEveryTenSeconds()
     {
-        PizzaGameFunctions food = Food();
+        Play.Menu("Food");
+        PizzaGameFunctions food = Level.food;
         food.currentHealth = 1000;
         UnityEngine.Object.Instantiate(food.pizza, new Vector2(5, 200), Quaternion.identity);
         Host.Run(10.1f);

@@ -7,12 +7,12 @@ using UnityEngine;
 static class Play
 {
     /// <summary>
-    /// A clean run with "Level" loaded and started.
+    /// A clean run with the scene loaded and started.
     /// </summary>
-    public static void Menu()
+    public static void Menu(string scene = "Level")
     {
         Host.Reset();
-        Level.Load("Level");
+        Level.Load(scene);
         Host.Frame(1 / 60f);
     }
 
@@ -36,16 +36,24 @@ static class Play
     /// </summary>
     public static Transform Shape(GameFunctions round, bool target)
     {
-        for (int frame = 0; frame < 600; frame++)
+        return Until(() => System.Linq.Enumerable.FirstOrDefault(Program.Shapes(round, target)));
+    }
+
+    /// <summary>
+    /// Runs frames until find gives something, for at most that many seconds.
+    /// </summary>
+    public static T Until<T>(Func<T> find, int seconds = 10) where T : class
+    {
+        for (int frame = 0; frame < seconds * 60; frame++)
         {
-            Transform shape = System.Linq.Enumerable.FirstOrDefault(Program.Shapes(round, target));
-            if (shape != null)
+            T found = find();
+            if (found != null)
             {
-                return shape;
+                return found;
             }
             Host.Frame(1 / 60f);
         }
-        throw new InvalidOperationException("no shape falls");
+        throw new InvalidOperationException("nothing came in " + seconds + " s");
     }
 
     public static void Tap(Transform transform)

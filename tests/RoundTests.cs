@@ -30,11 +30,7 @@ public class RoundTests
 
     static T Catch<T>(int seconds) where T : Component
     {
-        for (int frame = 0; frame < seconds * 60 && Object.FindObjectsOfType<T>().Length == 0; frame++)
-        {
-            Host.Frame(1 / 60f);
-        }
-        return Object.FindObjectsOfType<T>().First();
+        return Play.Until(() => Object.FindObjectsOfType<T>().FirstOrDefault(), seconds);
     }
 
     [Fact]
