@@ -1,8 +1,10 @@
+using System.Reflection;
 using UnityEngine;
 
 /// <summary>
-/// Builds in code the scenes that the engine would load: "Level" (build index 0) and the food
-/// round, "Food" (index 1). The built scripts are kept in the fields below.
+/// Builds in code the scenes that the engine would load: "Level" (build index 0), the food
+/// round, "Food" (index 1), and the tutorial round, "TutorialRound" (index 2). The built scripts
+/// are kept in the fields below.
 /// </summary>
 public static class Level
 {
@@ -22,11 +24,13 @@ public static class Level
     public static NextLangButton nextLangButton;
     public static PrevLangButton prevLangButton;
     public static PizzaGameFunctions food;
+    public static TutGameFunction tutorialRound;
 
     static Level()
     {
         UnityEngine.SceneManagement.SceneManager.AddScene("Level", Build);
         UnityEngine.SceneManagement.SceneManager.AddScene("Food", BuildFood);
+        UnityEngine.SceneManagement.SceneManager.AddScene("TutorialRound", BuildTutorialRound);
     }
 
     /// <summary>
@@ -71,7 +75,8 @@ public static class Level
     }
 
     /// <summary>
-    /// A GameFunctions on owner, with its shape and pickup templates under a hidden holder.
+    /// A GameFunctions on owner, with its shape and pickup templates under a hidden holder and
+    /// its twelve target images hidden, for Start to show the target's.
     /// </summary>
     static GameFunctions Round(GameObject owner)
     {
@@ -129,6 +134,13 @@ public static class Level
         makeSlower.menuSwitch = menuSwitch;
         round.makeSlower = makeSlower.gameObject;
 
+        foreach (FieldInfo image in typeof(GameFunctions).GetFields())
+        {
+            if (image.Name.EndsWith("TargetImage"))
+            {
+                image.SetValue(round, Make(image.Name, owner, false));
+            }
+        }
         round.parent = Make("Pickups", owner);
         round.life = 3;
         round.menuSwitch = menuSwitch;
@@ -175,12 +187,23 @@ public static class Level
 
         optionsMenu = menuSwitch.optionsMenu.AddComponent<OptionsMenu>();
         audioButtons = menuSwitch.optionsMenu.AddComponent<AudioButtons>();
+        optionsMenu.soundOn = audioButtons.soundOnButton = Make("SoundOn", menuSwitch.optionsMenu);
+        optionsMenu.soundOff = audioButtons.soundOffButton = Make("SoundOff", menuSwitch.optionsMenu, false);
+        optionsMenu.soundOffInGame = Make("SoundOffInGame", inGame, false);
         skins = Make("Skins", mainMenu).AddComponent<Skins>();
+        foreach (FieldInfo mark in typeof(Skins).GetFields())
+        {
+            if (mark.FieldType == typeof(GameObject))
+            {
+                mark.SetValue(skins, Make(mark.Name, skins.gameObject, false));
+            }
+        }
         bestList = Make("BestList", mainMenu).AddComponent<BestList>();
         developerPassword = Make("Developer", mainMenu).AddComponent<DeveloperPassword>();
         developerPassword.button = Make("DeveloperButton", developerPassword.gameObject, false);
         ads = Make("Ads", developerPassword.gameObject).AddComponent<ADS>();
         developerPassword.ads = ads.gameObject;
+        developerPassword.adsOFF = Make("AdsOff", developerPassword.gameObject, false);
 
         translation = Make("Translation", mainMenu).AddComponent<Translation>();
         translation.EnglishLanuage = new[] { Make("EnglishTitle", mainMenu), Make("EnglishPlay", mainMenu) };
@@ -206,6 +229,22 @@ public static class Level
         food.burger = burger.gameObject;
         food.chickenWings = chicken.gameObject;
         food.parent = Make("Items", owner);
+        food.gameOverPanel = Make("GameOverPanel", owner, false);
+        Host.Fill();
+    }
+
+    static void BuildTutorialRound()
+    {
+        Stage(true);
+        GameObject owner = Make("TutorialRound");
+        tutorialRound = owner.AddComponent<TutGameFunction>();
+        GameObject holder = Make("Templates", owner, false);
+        tutorialRound.circel = Body(holder, "Circel", true);
+        tutorialRound.triangle = Body(holder, "Triangle", true);
+        tutorialRound.square = Body(holder, "Square", true);
+        tutorialRound.healthPoint = Body(holder, "Heart", true);
+        tutorialRound.parent = Make("Shapes", owner);
+        tutorialRound.gameOverPanel = Make("GameOverPanel", owner, false);
         Host.Fill();
     }
 }

@@ -118,11 +118,10 @@ public class MenuTests
         Assert.True(buttons.animator.GetBool("SoundOff"));
         Assert.False(buttons.animator.GetBool("SoundOn"));
 
-        buttons.soundOnButton.SetActive(false);
+        Level.optionsMenu.StopSound();
         buttons.PlayAnimation();
         Assert.True(buttons.animator.GetBool("SoundOn"));
-        buttons.soundOnButton.SetActive(true);
-        buttons.soundOffButton.SetActive(false);
+        Level.optionsMenu.PlaySound();
         buttons.PlayAnimation();
         Assert.True(buttons.animator.GetBool("SoundOff"));
         Assert.False(buttons.animator.GetBool("SoundOn"));

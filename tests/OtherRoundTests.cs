@@ -23,6 +23,7 @@ public class OtherRoundTests
         Assert.Equal(1, new[] { food.pizzaIsTarget, food.burgerIsTarget, food.chickenIsTarget }.Count(t => t));
         GameObject image = food.pizzaIsTarget ? food.pizzaTargetImage : food.burgerIsTarget ? food.burgerTargetImage : food.chickenTargetImage;
         Assert.True(image.activeSelf);
+        Assert.False(food.gameOverPanel.activeSelf);
         Component first = Items().Single();
         Assert.Equal(10, first.transform.position.y);
         Assert.Same(food.parent.transform, first.transform.parent);
@@ -61,11 +62,9 @@ public class OtherRoundTests
     [Fact]
     public void TheTutorialRoundScoresCostsHealsAndStoresTheEasyHighScoreAsAFloat()
     {
-        Host.Reset();
-        GameObject owner = new GameObject("TutRound");
-        TutGameFunction round = owner.AddComponent<TutGameFunction>();
-        Host.Fill();
-        Host.Frame(1 / 60f);
+        Play.Menu("TutorialRound");
+        TutGameFunction round = Level.tutorialRound;
+        Assert.False(round.gameOverPanel.activeSelf);
         GameObject image = round.circelIsTarget ? round.circelTargetImage : round.squareIsTarget ? round.squareTargetImage : round.triangleTargetImage;
         Assert.Same(round.circelIsTarget ? round.circel : round.squareIsTarget ? round.square : round.triangle, round.target);
         Assert.True(image.activeSelf);

@@ -39,6 +39,7 @@ public class RoundTests
         GameFunctions round = Play.Round(() => Level.difficulty.OnEasy());
         Assert.Equal(1, new[] { round.circelIsTarget, round.squareIsTarget, round.triangleIsTarget }.Count(t => t));
         Assert.True(TargetImage(round).activeSelf);
+        Assert.Single(typeof(GameFunctions).GetFields(), f => f.Name.EndsWith("TargetImage") && ((GameObject)f.GetValue(round)).activeSelf);
         Transform target = Play.Shape(round, true);
         Assert.True(target.position.y <= 2.65f);
 

@@ -8,6 +8,7 @@ public class SkinsTests
     {
         Play.Menu();
         Skins skins = Level.skins;
+        Assert.DoesNotContain(typeof(Skins).GetFields(), f => f.GetValue(skins) is GameObject mark && mark.activeSelf);
         PlayerPrefs.SetInt("HighscoreEasy", 100);
         PlayerPrefs.SetInt("MouseSkin", 1);
         Host.Frame(1 / 60f);
