@@ -26,8 +26,8 @@ public class circelScript : MonoBehaviour
 
         if (menuSwitch.optionsAreOpen == false && menuSwitch.gameOverIsOpen == false)
         {
-            // The flag keeps one pending Faster per item. With several items alive, their
-            // increments add up.
+            // The flag keeps one pending Faster per item. With several items alive, only the
+            // first to find the shared speed unchanged raises it.
             if (makeFaster == true)
             {
                 StartCoroutine(Faster());
@@ -59,11 +59,12 @@ public class circelScript : MonoBehaviour
     IEnumerator Faster()
     {
         makeFaster = false;
+        float speedAtStart = gameFunctions.speed;
         yield return new WaitForSeconds(gameFunctions.nextTimeToSpeed);
-        // The cap is checked before adding, so speed can end up to one step above maxSpeed.
-        if (gameFunctions.speed <= gameFunctions.maxSpeed)
+        // The add stops at maxSpeed.
+        if (gameFunctions.speed == speedAtStart && gameFunctions.speed <= gameFunctions.maxSpeed)
         {
-            gameFunctions.speed = gameFunctions.speed + gameFunctions.nextSpeedToAdd;
+            gameFunctions.speed = Mathf.Min(gameFunctions.speed + gameFunctions.nextSpeedToAdd, gameFunctions.maxSpeed);
         }
         makeFaster = true;
     }

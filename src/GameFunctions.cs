@@ -842,7 +842,17 @@ public class GameFunctions : MonoBehaviour
             currentHealth--;
             falseSound.Play();
             gameAnim.SetBool("loseLife", true);
+            StartCoroutine(LoseLifeIE());
         }
+    }
+
+    /// <summary>
+    /// Ends the loseLife state 0.5 seconds after a square target reaches the bottom.
+    /// </summary>
+    IEnumerator LoseLifeIE()
+    {
+        yield return new WaitForSeconds(0.5f);
+        gameAnim.SetBool("loseLife", false);
     }
 
     /// <summary>

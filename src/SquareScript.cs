@@ -35,8 +35,8 @@ public class SquareScript : MonoBehaviour
         {
             if (makeFaster)
             {
-                // Every live square runs its own timer, so with n squares on screen the shared
-                // speed can rise up to n times per interval.
+                // Every live square runs its own timer, but only a timer that finds the shared
+                // speed unchanged raises it, so it rises once per interval.
                 StartCoroutine(Faster());
             }
             Vector2 objectPos = new Vector2(gameObject.transform.position.x, gameObject.transform.position.y);
@@ -61,12 +61,13 @@ public class SquareScript : MonoBehaviour
     IEnumerator Faster()
     {
         makeFaster = false;
+        float speedAtStart = gameFunctions.speed;
         yield return new WaitForSeconds(gameFunctions.nextTimeToSpeed);
-        // The check runs before the add, so speed can pass maxSpeed by up to one step. For
-        // example, with max 10, speed 10 and step 1, the result is 11.
-        if (gameFunctions.speed <= gameFunctions.maxSpeed)
+        // The add stops at maxSpeed. For example, with max 10, speed 9.5 and step 1, the result
+        // is 10.
+        if (gameFunctions.speed == speedAtStart && gameFunctions.speed <= gameFunctions.maxSpeed)
         {
-            gameFunctions.speed += gameFunctions.nextSpeedToAdd;
+            gameFunctions.speed = Mathf.Min(gameFunctions.speed + gameFunctions.nextSpeedToAdd, gameFunctions.maxSpeed);
         }
 
         makeFaster = true;

@@ -29,7 +29,7 @@ public class TriangleScript : MonoBehaviour
             if (makeFaster) 
             { 
                 // The flag keeps this from starting a new timer every frame. Each live triangle
-                // runs its own timer, and each one adds to the shared speed.
+                // runs its own timer, and only one that finds the shared speed unchanged adds to it.
                 StartCoroutine(Faster());
             }
 
@@ -60,12 +60,12 @@ public class TriangleScript : MonoBehaviour
 private System.Collections.IEnumerator Faster()
     {
         makeFaster = false;
+        float speedAtStart = gameFunctions.speed;
         yield return new WaitForSeconds(gameFunctions.nextTimeToSpeed);
-        // The cap is checked before adding, so speed can end above maxSpeed by up to one
-        // nextSpeedToAdd.
-        if (gameFunctions.speed <= gameFunctions.maxSpeed)
+        // The add stops at maxSpeed.
+        if (gameFunctions.speed == speedAtStart && gameFunctions.speed <= gameFunctions.maxSpeed)
         {
-            gameFunctions.speed += gameFunctions.nextSpeedToAdd;
+            gameFunctions.speed = Mathf.Min(gameFunctions.speed + gameFunctions.nextSpeedToAdd, gameFunctions.maxSpeed);
         }
         makeFaster = true;
     }

@@ -84,6 +84,7 @@ public class TutGameFunction : MonoBehaviour
 
         // Takes the active highscore when entering the game
         highScoreText.text = PlayerPrefs.GetFloat("HighscoreEasy", 0).ToString();
+        gameOverhighScoreText.text = PlayerPrefs.GetFloat("HighscoreEasy", 0).ToString();
 
     }
 
@@ -103,8 +104,8 @@ public class TutGameFunction : MonoBehaviour
         health.value = currentHealth;
         lifeText.text = currentHealth.ToString();
 
-        //if health is 0, so if you die then the Die Screen shows and the games stops
-        if (currentHealth == 0) 
+        //if health is 0 or less, so if you die then the Die Screen shows and the games stops
+        if (currentHealth <= 0)
         {
             gameOverPanel.SetActive(true);
             // A timescale of zero also halts the spawn coroutines, because WaitForSeconds counts
@@ -116,7 +117,6 @@ public class TutGameFunction : MonoBehaviour
         if (score > PlayerPrefs.GetFloat("HighscoreEasy", 0))
         {
             // The score is saved under "HighscoreEasy" on every frame it beats the stored value.
-            // The game-over high score text only changes here.
             PlayerPrefs.SetFloat("HighscoreEasy", score);
             highScoreText.text = score.ToString();
             gameOverhighScoreText.text = score.ToString();

@@ -274,6 +274,14 @@ namespace UnityEngine
         }
     }
 
+    public static class Mathf
+    {
+        public static float Min(float a, float b)
+        {
+            return Math.Min(a, b);
+        }
+    }
+
     public static class Time
     {
         public static float timeScale = 1;

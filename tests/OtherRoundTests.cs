@@ -91,6 +91,8 @@ public class OtherRoundTests
 
         floor();
         floor();
+        // Two costs in one frame take health from 1 past 0.
+        wrong();
         floor();
         Host.Frame(1 / 60f);
         Assert.True(round.gameOverPanel.activeSelf);

@@ -100,15 +100,20 @@ public class RoundTests
     {
         // No difficulty chosen: the round runs but spawns nothing, so one shape is alone.
         GameFunctions round = Play.Round(() => { });
-        round.speed = 1;
+        round.speed = round.maxSpeed + 0.1f;
         round.nextTimeToSpeed = 0.5f;
-        Drop(round.circel, 20);
+        GameObject alone = Drop(round.circel, 20);
+        Host.Run(0.55f);
+        Assert.Equal(round.maxSpeed + 0.1f, round.speed);
+        Object.Destroy(alone);
 
+        // Three shapes alive: one rise per interval, not one per shape.
+        round.speed = 1;
+        Drop(round.circel, 20);
+        Drop(round.square, 20);
+        Drop(round.triangle, 20);
         Host.Run(0.55f);
         Assert.Equal(1.5f, round.speed);
-        round.speed = round.maxSpeed + 0.1f;
-        Host.Run(0.5f);
-        Assert.Equal(round.maxSpeed + 0.1f, round.speed);
     }
 
     [Theory]
