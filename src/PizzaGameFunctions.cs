@@ -145,19 +145,16 @@ public class PizzaGameFunctions : MonoBehaviour
 
         if (randomObj == 1)
         {
-            GameObject p = (GameObject)Instantiate(pizza, position, this.transform.rotation);
-            p.transform.parent = parent.transform;
+            Instantiate(pizza, position, this.transform.rotation).transform.parent = parent.transform;
 
         }
         if (randomObj == 2)
         {
-            GameObject p = (GameObject)Instantiate(burger, position, this.transform.rotation);
-            p.transform.parent = parent.transform;
+            Instantiate(burger, position, this.transform.rotation).transform.parent = parent.transform;
         }
         if (randomObj >= 3)
         {
-            GameObject p = (GameObject)Instantiate(chickenWings, position, this.transform.rotation);
-            p.transform.parent = parent.transform;
+            Instantiate(chickenWings, position, this.transform.rotation).transform.parent = parent.transform;
         }
 
         yield return new WaitForSeconds(0.25f);

@@ -156,7 +156,7 @@ public class TutGameFunction : MonoBehaviour
         // appears every 0.25 scaled seconds.
         spawn = true;
 
-        int ran = (int)Random.Range(1, 4);
+        int ran = Random.Range(1, 4);
         // to get a random x value for the instantiation
         randomX = Random.Range(-2, 2);
 
@@ -164,23 +164,18 @@ public class TutGameFunction : MonoBehaviour
 
         // sets the transform and instantiates the gameobject to the game in the value of the randomised number
 
-        GameObject gameObject;
-
         if (ran == 1)
         {
-            gameObject = Instantiate(circel, spawnPosition, transform.rotation);
-            gameObject.transform.parent = parent.transform;
+            Instantiate(circel, spawnPosition, transform.rotation).transform.parent = parent.transform;
         }
         if (ran == 2)
         {
-            gameObject = Instantiate(square, spawnPosition, transform.rotation);
-            gameObject.transform.parent = parent.transform;
+            Instantiate(square, spawnPosition, transform.rotation).transform.parent = parent.transform;
         }
         // ran is only ever 1 to 3, so this branch is the triangle case.
         if (ran >= 3)
         {
-            gameObject = Instantiate(triangle, spawnPosition, transform.rotation);
-            gameObject.transform.parent = parent.transform;
+            Instantiate(triangle, spawnPosition, transform.rotation).transform.parent = parent.transform;
         }
         // the time it takes to get a new random object in the game
         yield return new WaitForSeconds(.25f);
