@@ -33,8 +33,6 @@ public class circelScript : MonoBehaviour
                 StartCoroutine(Faster());
             }
 
-            Vector2 bodyPos = new Vector2(this.gameObject.transform.position.x, this.gameObject.transform.position.y);
-
             if (Input.touchCount > 0)
             {
 

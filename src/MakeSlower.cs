@@ -23,7 +23,6 @@ public class MakeSlower : MonoBehaviour
         // Velocity is reassigned every frame, so a change to gameFunctions.speed takes effect on
         // items already falling.
         rigidbody2d.velocity = -(transform.up * gameFunctions.speed);
-        Vector2 pos = new Vector2(this.gameObject.transform.position.x, this.gameObject.transform.position.y);
 
        // Taps are ignored while options or game over are open, so touches on those menus never
        // trigger the item.

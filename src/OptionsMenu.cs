@@ -36,7 +36,6 @@ public class OptionsMenu : MonoBehaviour
     private void Start()
     {
         volume = AudioListener.volume;
-        int audio = PlayerPrefs.GetInt("Audio", 0);
     }
 
 

@@ -122,8 +122,6 @@ public class PizzaGameFunctions : MonoBehaviour
             gameOverhighScoreText.text = score.ToString();
         }
 
-        float randomNumer = Random.Range(0, 100);
-
         manAnim.SetBool("Random", true);
 
 

@@ -28,8 +28,6 @@ public class PizzaScript : MonoBehaviour
             StartCoroutine(Faster());
         }
 
-        Vector2 bodyPos = new Vector2(this.gameObject.transform.position.x, this.gameObject.transform.position.y);
-
         if (Input.touchCount > 0)
         {
 

@@ -29,7 +29,6 @@ public class PlusTenPoints : MonoBehaviour
         // Velocity follows gameFunctions.speed each frame, so slowing the game affects items
         // already on screen.
         rigidbody2d.velocity = -(transform.up * gameFunctions.speed);
-        Vector2 pos = new Vector2(this.gameObject.transform.position.x, this.gameObject.transform.position.y);
 
         // Taps pass through to items only when neither options nor game over is open.
         if (!menuSwitch.optionsAreOpen && !menuSwitch.gameOverIsOpen)

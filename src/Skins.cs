@@ -88,19 +88,6 @@ public class Skins : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // These locals are read and then discarded, so Start leaves the fields and checkmarks as
-        // they are. The first Update frame applies the saved state.
-        var pizzaSkinInt = PlayerPrefs.GetInt("PizzaSkin", 0);
-        var burgerSkinInt = PlayerPrefs.GetInt("BurgerSkin", 0);
-        var chickenSkinInt = PlayerPrefs.GetInt("ChickenSkin", 0);
-
-        var mouseSkinInt = PlayerPrefs.GetInt("MouseSkin", 0);
-        var controllerSkinInt = PlayerPrefs.GetInt("ControllerSkin", 0);
-        var keyboardSkinInt = PlayerPrefs.GetInt("KeyboardSkin", 0);
-
-        var watchSkinInt = PlayerPrefs.GetInt("WatchSkin", 0);
-        var smartphoneSkinInt = PlayerPrefs.GetInt("SmartphoneSkin", 0);
-        var pencilSkinInt = PlayerPrefs.GetInt("PencilSkin", 0);
     }
     /// <summary>
     /// Polls every skin key each frame and syncs the bools and checkmarks to PlayerPrefs. A value

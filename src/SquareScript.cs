@@ -39,7 +39,6 @@ public class SquareScript : MonoBehaviour
                 // speed unchanged raises it, so it rises once per interval.
                 StartCoroutine(Faster());
             }
-            Vector2 objectPos = new Vector2(gameObject.transform.position.x, gameObject.transform.position.y);
             if (Input.touchCount > 0)
             {
                 if (Input.GetTouch(0).phase == TouchPhase.Began)

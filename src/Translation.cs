@@ -21,7 +21,6 @@ public class Translation : MonoBehaviour
 
     void Start()
     {
-        var currentLanguage = PlayerPrefs.GetInt("Language", 0);
     }
     void Update()
     {

@@ -33,9 +33,6 @@ public class TriangleScript : MonoBehaviour
                 StartCoroutine(Faster());
             }
 
-            Vector2 TriangleTransform = new Vector2(gameObject.transform.position.x, gameObject.transform.position.y);
-
-
             // when touching the triangle it calls OnClickTriangle and destroys the triangle
             if (Input.touchCount > 0)
             {
