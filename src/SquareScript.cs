@@ -43,8 +43,8 @@ public class SquareScript : MonoBehaviour
             {
                 if (Input.GetTouch(0).phase == TouchPhase.Began)
                 {
-                    Vector3 touchPos1 = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
-                    touchPos = new Vector2(touchPos1.x, touchPos1.y);
+                    Vector3 worldPoint = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+                    touchPos = new Vector2(worldPoint.x, worldPoint.y);
                     // Only the topmost collider at the touch point is compared. If another
                     // collider overlaps that point, the square is not hit.
                     if (collider2d == Physics2D.OverlapPoint(touchPos))
